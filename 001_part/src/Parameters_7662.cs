@@ -12,3 +12,15 @@ public struct Parameters_7662
     public UInt16 pfn_total_input;
     public UInt16 pfn_total_output;
 }
+
+public struct CommonParameter_7662
+{
+}
+
+public struct ComportParameter_7662
+{
+}
+
+public struct ModuleParameter_7662
+{
+}

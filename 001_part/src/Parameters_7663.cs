@@ -13,3 +13,15 @@ public struct Parameters_7663
     public  UInt16                           pfn_total_input;
     public  UInt16                           pfn_total_output;
 }
+
+public struct CommonParameter_7663
+{
+}
+
+public struct ModuleParameter_7663
+{
+}
+
+public struct IPParameter_7663
+{
+}
