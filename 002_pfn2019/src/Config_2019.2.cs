@@ -877,8 +877,7 @@ namespace pfn2019
             if (TEST_CH0_OFFSET_TB.Text != "")
             {
                 // The check allows 0..65535, which matches the two bytes the offset is sent in.
-                // This handler only validates and does not copy the text into
-                // TestParas.CJC_Offset.
+                // The offsets are then copied into TestParas.CJC_Offset below.
                 if ((int.Parse(TEST_CH0_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH0_OFFSET_TB.Text) > Higherrange))
                 {
                     TEST_CH0_OFFSET_TB.Text = Lowerrange.ToString();
@@ -959,6 +958,13 @@ namespace pfn2019
                     TEST_CH9_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
                 }
+            }
+
+            TextBox[] offset_tb = { TEST_CH0_OFFSET_TB, TEST_CH1_OFFSET_TB, TEST_CH2_OFFSET_TB, TEST_CH3_OFFSET_TB, TEST_CH4_OFFSET_TB,
+                                    TEST_CH5_OFFSET_TB, TEST_CH6_OFFSET_TB, TEST_CH7_OFFSET_TB, TEST_CH8_OFFSET_TB, TEST_CH9_OFFSET_TB };
+            for (int i = 0; i < 10; i++)
+            {
+                TestParas.CJC_Offset[i] = (short)(offset_tb[i].Text == "" ? 0 : int.Parse(offset_tb[i].Text));
             }
         }
 

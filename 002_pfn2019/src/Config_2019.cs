@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Net.NetworkInformation;
 using System.Threading;
 
@@ -477,6 +479,242 @@ namespace pfn2019
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Connect sequence, as Config_DIO's: IP check, probe, socket, then firmware, type, the
+        /// module's parameters and PLC status. Any failure stops the sequence.
+        /// </summary>
+        private void CONN_BTN_Click(object sender, EventArgs e)
+        {
+            IPaddr = CONNIP_TB.Text;
+            int port = 51100;
+
+            if (!IsIP(IPaddr))
+            {
+                MessageBox.Show("IP Address Format Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            this.Cursor = Cursors.WaitCursor;
+            try
+            {
+                if (IsIPConnectable(IPaddr, port, 1.0))
+                {
+                    dev_sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    dev_sock.Connect(new IPEndPoint(IPAddress.Parse(IPaddr), port));
+                    dev_sock.SendTimeout = 3000;
+                    dev_sock.ReceiveTimeout = 3000;
+                    have_error = false;
+
+                    int len = 0;
+                    byte[] buf = new byte[128];
+
+                    if (Get_Data(0xA002, 5, "Get firmware version", ref buf, ref len))
+                    {
+                        devfw = Encoding.Default.GetString(buf, 0, len);
+
+                        if (Get_Data(0xA001, 0, "Get device type", ref buf, ref len))
+                        {
+                            devtype = Encoding.Default.GetString(buf, 0, len);
+
+                            if (devtype != "PFN-2019")
+                            {
+                                MessageBox.Show("Unknow device type (" + devtype + ") !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
+                            else if (Get_Parameters())
+                            {
+                                FileVersion = devtype + " Configuration v" + System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).FileVersion.ToString() + " | FWver:" + devfw;
+                                this.Text = FileVersion;
+
+                                AI_tabPg.Parent = tabControl1;
+                                Diag_tabPg.Parent = tabControl1;
+                                Test_tabPg.Parent = tabControl1;
+                                updateInfo_BTN.Enabled = true;
+                                STOP_AI_AUTO_UPDATE = false;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Connect Failed !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            this.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Reads the module's parameters again and shows them.
+        /// </summary>
+        private void updateInfo_BTN_Click(object sender, EventArgs e)
+        {
+            Get_Parameters();
+        }
+
+        /// <summary>
+        /// Reads the module's parameters with command 0xA004 into Paras: a module byte, the option
+        /// byte with TEST_BTN_Click's bits (byte order 0, data format 1, filter 2, CJC 3, wire
+        /// detection 4), then ten 4-byte channel records (enable, type, offset high, offset low).
+        /// The PLC status is read with it, then the Info list and the AI tab are redrawn.
+        /// </summary>
+        private bool Get_Parameters()
+        {
+            int len = 0;
+            byte[] buf = new byte[128];
+
+            if (!Get_Data(0xA004, 0, "Get parameters", ref buf, ref len) || len < 42)
+            {
+                return false;
+            }
+
+            Paras.str_module = "0x" + buf[0].ToString("X2");
+            Paras.Byteorder = (byte)(buf[1] & 0x01);
+            Paras.DataFormat = (byte)((buf[1] >> 1) & 0x01);
+            Paras.Filter = (byte)((buf[1] >> 2) & 0x01);
+            Paras.EN_CJC = (byte)((buf[1] >> 3) & 0x01);
+            Paras.EN_WIRE = (byte)((buf[1] >> 4) & 0x01);
+            Paras.strByteorder = byteorderlist[Paras.Byteorder];
+            Paras.strDataFormat = formatlist[Paras.DataFormat];
+            Paras.strFilter = filterlist[Paras.Filter];
+
+            for (int i = 0; i < 10; i++)
+            {
+                Paras.CH_Enabled[i] = buf[2 + i * 4];
+                Paras.AI_GetMode[i] = buf[3 + i * 4];
+                Paras.CJC_Offset[i] = (short)((buf[4 + i * 4] << 8) | buf[5 + i * 4]);
+            }
+
+            // A one-byte reply of 1 means the PLC connection is online.
+            if (Get_Data(0xAFFF, 0, "Get PLC status", ref buf, ref len) && len == 1)
+            {
+                plc_status = (buf[0] == 1);
+            }
+
+            ShowListview();
+            Init_AI_tabPg(Paras.DataFormat);
+
+            return true;
+        }
+
+        /// <summary>
+        /// Shows each channel's type and range on the AI tab, in Engineer-Unit (format 0) or in
+        /// 2's complement hex (format 1).
+        /// </summary>
+        private void Init_AI_tabPg(int format)
+        {
+            Label[] ch_label = { CH0_LB, CH1_LB, CH2_LB, CH3_LB, CH4_LB, CH5_LB, CH6_LB, CH7_LB, CH8_LB, CH9_LB };
+
+            for (int i = 0; i < 10; i++)
+            {
+                int mode = Paras.AI_GetMode[i];
+
+                if (format == 0)
+                {
+                    ch_label[i].Text = "CH-" + i + "  " + AI_type[mode] + "  " + EU_Min[mode] + " ~ " + EU_Max[mode];
+                }
+                else
+                {
+                    ch_label[i].Text = "CH-" + i + "  " + AI_type[mode] + "  " + HEX_Min[mode] + " ~ " + HEX_Max[mode];
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends one read command and checks its reply for the device's two error phrases, as
+        /// Config_DIO's Get_ functions do. True when a normal reply of at least one byte came.
+        /// </summary>
+        private bool Get_Data(UInt16 cmd_type, UInt16 cmd_index, string cmd_name, ref byte[] buf, ref int len)
+        {
+            if (!cmd_send_recv(cmd_type, cmd_index, null, 0, ref buf, ref len))
+            {
+                MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
+            string s = Encoding.Default.GetString(buf, 0, len);
+
+            if (s.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
+            {
+                MessageBox.Show("Have an unsupported command (" + cmd_name + ") !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            if (s.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
+            {
+                MessageBox.Show("Command failed (" + cmd_name + ") !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            return len > 0;
+        }
+
+        /// <summary>
+        /// Sends one command and reads one reply over dev_sock, in Config_DIO's wire format: a
+        /// header of type, index and payload size (big-endian) and send_len bytes of send_buf; the
+        /// reply has the same header and header.Size bytes, copied into recv_buf. A failure sets
+        /// have_error, which stops the automatic update.
+        /// </summary>
+        private bool cmd_send_recv(UInt16 cmd_type, UInt16 cmd_index, byte[] send_buf, int send_len, ref byte[] recv_buf, ref int recv_buf_len)
+        {
+            recv_buf_len = 0;
+
+            try
+            {
+                byte[] packet = new byte[8 + send_len];
+                packet[0] = (byte)(cmd_type >> 8);
+                packet[1] = (byte)cmd_type;
+                packet[2] = (byte)(cmd_index >> 8);
+                packet[3] = (byte)cmd_index;
+                packet[4] = (byte)(send_len >> 24);
+                packet[5] = (byte)(send_len >> 16);
+                packet[6] = (byte)(send_len >> 8);
+                packet[7] = (byte)send_len;
+                if (send_len > 0)
+                {
+                    Array.Copy(send_buf, 0, packet, 8, send_len);
+                }
+                dev_sock.Send(packet);
+
+                byte[] header = sock_recv(8);
+                int size = (header[4] << 24) | (header[5] << 16) | (header[6] << 8) | header[7];
+
+                if (((header[0] << 8) | header[1]) != cmd_type || size > 2048)
+                {
+                    have_error = true;
+                    return false;
+                }
+
+                byte[] body = sock_recv(size);
+                recv_buf_len = Math.Min(size, recv_buf.Length);
+                Array.Copy(body, recv_buf, recv_buf_len);
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                have_error = true;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads exactly len bytes; a closed connection or the receive timeout throws.
+        /// </summary>
+        private byte[] sock_recv(int len)
+        {
+            byte[] buf = new byte[len];
+
+            for (int recved_len = 0; recved_len < len; )
+            {
+                int recv_byte = dev_sock.Receive(buf, recved_len, len - recved_len, SocketFlags.None);
+                if (recv_byte == 0)
+                {
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                }
+                recved_len += recv_byte;
+            }
+
+            return buf;
         }
 
     }
