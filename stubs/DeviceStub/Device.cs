@@ -26,6 +26,7 @@ namespace DeviceStub
         public byte[] Gateway = { 0, 0, 0, 0 };
         public byte[] Mac = { 0x02, 0x00, 0x00, 0x00, 0x00, 0x01 };
         public bool PlcOnline;
+        public int Connections;
         public byte[] DI = new byte[2];
         public byte[] DO = new byte[2];
         public byte[] Stored = new byte[4];
@@ -81,6 +82,8 @@ namespace DeviceStub
                 while (true)
                 {
                     var c = l.AcceptTcpClient();
+                    Interlocked.Increment(ref Connections);
+                    Log("connection from " + c.Client.RemoteEndPoint);
                     new Thread(() => Serve(c)) { IsBackground = true }.Start();
                 }
             }
@@ -205,9 +208,9 @@ namespace DeviceStub
             {
                 if (frameId == 0xFEFE && service == 5 && toAll)
                 {
-                    Block(blocks, 2, 1, Text(Type));
-                    Block(blocks, 2, 2, Text(Name));
-                    Block(blocks, 1, 2, Ip.Concat(Mask).Concat(Gateway).ToArray());
+                    Block(blocks, 2, 1, Text(Type), true);
+                    Block(blocks, 2, 2, Text(Name), true);
+                    Block(blocks, 1, 2, Ip.Concat(Mask).Concat(Gateway).ToArray(), true);
                     frameId = 0xFEFF;
                 }
                 else if (frameId == 0xFEFD && service == 4 && toMe)
@@ -218,7 +221,7 @@ namespace DeviceStub
                         int opt = f[at], sub = f[at + 1], len = f[at + 2] << 8 | f[at + 3];
                         var data = f.Skip(at + 6).Take(len - 2).ToArray();
                         byte error = SetBlock(opt, sub, data);
-                        Block(blocks, 5, 4, new byte[] { (byte)opt, (byte)sub, error });
+                        Block(blocks, 5, 4, new byte[] { (byte)opt, (byte)sub, error }, false);
                         at += 4 + len + (len & 1);
                     }
                 }
@@ -259,10 +262,12 @@ namespace DeviceStub
             return 1;
         }
 
-        static void Block(List<byte> to, int opt, int sub, byte[] data)
+        // A reply block: option, suboption, length, BlockInfo (none in a Set result), data, pad.
+        static void Block(List<byte> to, int opt, int sub, byte[] data, bool info)
         {
-            int len = data.Length + 2;
-            to.AddRange(new byte[] { (byte)opt, (byte)sub, (byte)(len >> 8), (byte)len, 0, 0 });
+            int len = data.Length + (info ? 2 : 0);
+            to.AddRange(new byte[] { (byte)opt, (byte)sub, (byte)(len >> 8), (byte)len });
+            if (info) to.AddRange(new byte[] { 0, 0 });
             to.AddRange(data);
             if ((len & 1) != 0) to.Add(0);
         }
