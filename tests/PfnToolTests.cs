@@ -130,7 +130,10 @@ namespace PFN.Tests
                 catch (IOException) { }
             }
         }
+    }
 
+    public class IniFileTests
+    {
         [Fact]
         public void IniFileWritesAndReadsThroughTheProfileStandIn()
         {
