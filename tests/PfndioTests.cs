@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using DeviceStub;
 using pfndio;
@@ -12,6 +13,12 @@ namespace PFN.Tests
             var f = new Config_DIO(new[] { Ui.IP(d) });
             Assert.Empty(Ui.Answering(f.Show));
             return f;
+        }
+
+        static Color Lamp(Config_DIO f, string button)
+        {
+            var image = (Bitmap)Ui.Get<Button>(f, button).Image;
+            return image.GetPixel(image.Width / 2, image.Height / 2);
         }
 
         [Fact]
@@ -35,6 +42,18 @@ namespace PFN.Tests
 
             Ui.Get<TextBox>(f, "CONNIP_TB").Text = "127.0.0.256";
             Assert.Equal(new[] { "IP Address Format Error" }, Ui.Answering(() => Ui.Click(f, "CONN_BTN")));
+            f.Close();
+            d.Stop();
+
+            d = Ui.Stub("PFN-2055");
+            d.Stored = new byte[] { 0x01, 0, 0x02, 0 };
+            f = Open(d);
+            Assert.True(Ui.Get<Button>(f, "PDO0_BTN").Enabled);
+            Assert.True(Ui.Get<Button>(f, "SDO0_BTN").Enabled);
+            Assert.NotEqual(Lamp(f, "PDO0_BTN"), Lamp(f, "SDO0_BTN"));
+            Assert.Equal(Lamp(f, "PDO0_BTN"), Lamp(f, "SDO1_BTN"));
+            Ui.Click(f, "DISCONN_BTN");
+            Assert.False(Ui.Get<Button>(f, "set_BTN").Enabled);
             f.Close();
             d.Stop();
         }

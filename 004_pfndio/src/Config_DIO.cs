@@ -108,8 +108,6 @@ namespace pfndio
 
             this.Text = FileVersion;
 
-            set_BTN.Enabled = false;
-
             test_DO_BTN.Enabled = false;
 
             // Zeroing the settings first means sfs_parameter_update never shows values left over
@@ -120,6 +118,8 @@ namespace pfndio
             }
 
             sfs_parameter_update();
+
+            set_BTN.Enabled = false;
         }
 
         /// <summary>
@@ -235,13 +235,16 @@ namespace pfndio
                             return;
                         }
 
-                        // devtype must be set before Get_SFS_Data, because sfs_parameter_update
-                        // lays out the value boxes by device type.
+                        // devtype and do_data_len must be set before Get_SFS_Data, because
+                        // sfs_parameter_update lays out the value boxes by device type, and the
+                        // TextChanged handlers it fires read do_data_len bytes to draw the lamps.
                         if (!Get_Device_Type())
                         {
                             this.Cursor = Cursors.Default;
                             return;
                         }
+
+                        do_data_len = (byte)(devtype == "PFN-2055" || devtype == "PFN-2060" ? 1 : 2);
 
                         if (!Get_SFS_Data())
                         {
@@ -261,14 +264,12 @@ namespace pfndio
                         DISCONN_BTN.Enabled = !CONN_BTN.Enabled;
                         CONNIP_TB.Enabled = CONN_BTN.Enabled;
 
-                        // Maps device type to the number of DO bytes and to whether inputs are
-                        // polled. An unknown type stops here with the buttons still in their
-                        // connected state.
+                        // Maps device type to whether inputs are polled. An unknown type stops
+                        // here with the buttons still in their connected state.
                         switch (devtype)
                         {
                             case "PFN-2042":
                                 // The PFN-2042 has outputs only, so DI polling stays off for it.
-                                do_data_len = 2;
                                 break;
                             case "PFN-2051":
                                 Get_DI_Start = true;
@@ -280,11 +281,9 @@ namespace pfndio
                                 Get_DI_Start = true;
                                 break;
                             case "PFN-2055":
-                                do_data_len = 1;
                                 Get_DI_Start = true;
                                 break;
                             case "PFN-2060":
-                                do_data_len = 1;
                                 Get_DI_Start = true;
                                 break;
                             default:
