@@ -155,8 +155,11 @@ namespace PFN.Tests
             Ui.Get<TextBox>(f, "TEST_CH2_OFFSET_TB").Text = "300";
             foreach (var cb in new[] { "TEST_BYTEORDER_CB", "TEST_DATAFORMAT_CB", "TEST_FILTER_CB", "TEST_CJC_CB", "TEST_WIRE_CB" })
                 Ui.Get<ComboBox>(f, cb).SelectedIndex = 1;
-            Assert.Equal(new[] { "Range: 0~65535" }, Ui.Answering(() => Ui.Get<TextBox>(f, "TEST_CH5_OFFSET_TB").Text = "65536"));
-            Assert.Equal("0", Ui.Get<TextBox>(f, "TEST_CH5_OFFSET_TB").Text);
+            foreach (var bad in new[] { "65536", "12x" })
+            {
+                Assert.Equal(new[] { "Range: 0~65535" }, Ui.Answering(() => Ui.Get<TextBox>(f, "TEST_CH5_OFFSET_TB").Text = bad));
+                Assert.Equal("0", Ui.Get<TextBox>(f, "TEST_CH5_OFFSET_TB").Text);
+            }
 
             Assert.Empty(Ui.Answering(() => Ui.Click(f, "TEST_BTN")));
             Assert.True(Ui.Get<Label>(f, "Mode_LB").Visible);

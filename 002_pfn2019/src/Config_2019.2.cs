@@ -866,19 +866,20 @@ namespace pfn2019
         }
 
         /// <summary>
-        /// Out-of-range text is reset to 0. The KeyPress filter admits only digits, but pasted text
-        /// can still reach int.Parse, which throws on non-digits or on values beyond int.
+        /// Out-of-range text is reset to 0. The KeyPress filter admits only digits, and pasted text
+        /// that is not a number within int counts as out of range too.
         /// </summary>
         private void TEST_CH_OFFSET_TB_TextChanged(object sender, EventArgs e)
         {
             int Lowerrange = 0;
             int Higherrange = 0xFFFF;
+            int offset;
 
             if (TEST_CH0_OFFSET_TB.Text != "")
             {
                 // The check allows 0..65535, which matches the two bytes the offset is sent in.
                 // The offsets are then copied into TestParas.CJC_Offset below.
-                if ((int.Parse(TEST_CH0_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH0_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH0_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH0_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -887,7 +888,7 @@ namespace pfn2019
 
             if (TEST_CH1_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH1_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH1_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH1_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH1_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -895,7 +896,7 @@ namespace pfn2019
             }
             if (TEST_CH2_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH2_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH2_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH2_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH2_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -904,7 +905,7 @@ namespace pfn2019
 
             if (TEST_CH3_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH3_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH3_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH3_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH3_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -912,7 +913,7 @@ namespace pfn2019
             }
             if (TEST_CH4_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH4_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH4_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH4_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH4_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -920,7 +921,7 @@ namespace pfn2019
             }
             if (TEST_CH5_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH5_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH5_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH5_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH5_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -928,7 +929,7 @@ namespace pfn2019
             }
             if (TEST_CH6_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH6_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH6_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH6_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH6_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -937,7 +938,7 @@ namespace pfn2019
 
             if (TEST_CH7_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH7_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH7_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH7_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH7_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -945,7 +946,7 @@ namespace pfn2019
             }
             if (TEST_CH8_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH8_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH8_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH8_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH8_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());
@@ -953,7 +954,7 @@ namespace pfn2019
             }
             if (TEST_CH9_OFFSET_TB.Text != "")
             {
-                if ((int.Parse(TEST_CH9_OFFSET_TB.Text) < Lowerrange) || (int.Parse(TEST_CH9_OFFSET_TB.Text) > Higherrange))
+                if (!int.TryParse(TEST_CH9_OFFSET_TB.Text, out offset) || (offset < Lowerrange) || (offset > Higherrange))
                 {
                     TEST_CH9_OFFSET_TB.Text = Lowerrange.ToString();
                     MessageBox.Show("Range: " + Lowerrange.ToString() + "~" + Higherrange.ToString());

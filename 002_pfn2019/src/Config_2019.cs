@@ -447,6 +447,7 @@ namespace pfn2019
                 TEST_CH9_TYPE_CB.DropDownWidth = maxWidth;
             }
             TEST_CH9_TYPE_CB.SelectedIndex = 0;            
+            g.Dispose();
         }
         private bool IsIP(string ip)
         {
@@ -477,6 +478,7 @@ namespace pfn2019
             }
             catch
             {
+                tc.Close();
                 return false;
             }
         }
