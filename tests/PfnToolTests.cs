@@ -61,6 +61,7 @@ namespace PFN.Tests
         [Fact]
         public void SearchListsBothDevices()
         {
+            Assert.Equal("pfn0", main.cmodule.GetNICname(main.cmodule.local_mac_b));
             Assert.Equal(2, main.cmodule.dcp_info.device_count);
             Assert.Equal(new[] { "PFN-2055", "dio-a", "127.0.0.33", "255.0.0.0", "0.0.0.0", "02-00-00-00-00-21" }, Row(dio));
             Assert.Equal(new[] { "PFN-2019", "ai-b", "127.0.0.34", "255.0.0.0", "0.0.0.0", "02-00-00-00-00-22" }, Row(ai));

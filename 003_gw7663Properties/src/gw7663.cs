@@ -129,7 +129,7 @@ namespace PFN_Tool
                 {
                     if (nic_mac_temp[cnt] == NIC_MAC[cnt]) i++;
                 }
-                if (i == compare_loop_count)
+                if (compare_loop_count > 0 && i == compare_loop_count)
                 {
                     name = nic.Description.ToString();
                     break;
@@ -258,7 +258,7 @@ namespace PFN_Tool
         {
             name_set_BTN.Enabled = true;
             network_set_BTN.Enabled = true;
-            advanced_BTN.Enabled = true;
+            advanced_BTN.Enabled = Array.IndexOf(icpdastype_list, type_LB.Text) >= 0;
         }
 
         public void Disable_Control()
@@ -443,7 +443,7 @@ namespace PFN_Tool
         {
             name_set_BTN.Enabled = true;
             network_set_BTN.Enabled = true;
-            advanced_BTN.Enabled = true;
+            advanced_BTN.Enabled = Array.IndexOf(icpdastype_list, type_LB.Text) >= 0;
         }
 
         private void DisableControl()
