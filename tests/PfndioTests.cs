@@ -126,8 +126,12 @@ namespace PFN.Tests
             Ui.Pump(1200);
             Assert.Equal("00 04", Ui.Get<TextBox>(f, "test_DI_TB").Text);
             Assert.NotSame(lamp, Ui.Get<PictureBox>(f, "tDI0_PicB").Image);
+
+            Ui.Get<System.Net.Sockets.Socket>(f, "dev_sock").Close();
+            var seen = Ui.Answering(() => Ui.Pump(2500));
             f.Close();
             d.Stop();
+            Assert.Single(seen, s => s.StartsWith("Please close this form"));
         }
     }
 }

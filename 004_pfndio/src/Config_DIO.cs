@@ -110,8 +110,9 @@ namespace pfndio
 
             test_DO_BTN.Enabled = false;
 
-            // Zeroing the settings first means sfs_parameter_update never shows values left over
-            // from a previous device.
+            // Zeroing the settings and the type first means sfs_parameter_update never shows values
+            // or editable boxes left over from a previous device.
+            devtype = "";
             for (int i = 0; i < 4; i++)
             {
                 sfs_parameter[i] = 0x00;
@@ -167,6 +168,7 @@ namespace pfndio
             }
             catch
             {
+                client.Close();
                 return false;
             }
         }
@@ -231,6 +233,7 @@ namespace pfndio
                         // later commands never run on a connection that has already failed.
                         if (!Get_Firmware_Version())
                         {
+                            dev_sock.Close();
                             this.Cursor = Cursors.Default;
                             return;
                         }
@@ -240,6 +243,7 @@ namespace pfndio
                         // TextChanged handlers it fires read do_data_len bytes to draw the lamps.
                         if (!Get_Device_Type())
                         {
+                            dev_sock.Close();
                             this.Cursor = Cursors.Default;
                             return;
                         }
@@ -248,6 +252,7 @@ namespace pfndio
 
                         if (!Get_SFS_Data())
                         {
+                            dev_sock.Close();
                             this.Cursor = Cursors.Default;
                             return;
                         }
@@ -270,6 +275,7 @@ namespace pfndio
                         {
                             case "PFN-2042":
                                 // The PFN-2042 has outputs only, so DI polling stays off for it.
+                                Get_DI_Start = false;
                                 break;
                             case "PFN-2051":
                                 Get_DI_Start = true;
@@ -315,7 +321,7 @@ namespace pfndio
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBox.Show("Connect Failed !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                 }
@@ -346,7 +352,7 @@ namespace pfndio
             }
             catch (Exception ex)
             {
-
+                dev_sock.Close();
             }
 
             CONN_BTN.Enabled = true;
@@ -3098,11 +3104,15 @@ namespace pfndio
 
             if (Get_DI_Start && tabControl1.SelectedIndex == 1)
             {
+                // The timer is off while the command runs, so no tick fires inside its error boxes.
+                // After a failed poll it stays off until the next connect.
+                timer1.Enabled = false;
                 if (!cmd_send_recv(0xA005, 0, null, ref recv_buf, ref recv_buf_len))
                 {
                     MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+                timer1.Enabled = true;
 
                 if (recv_buf_len > 0)
                 {
@@ -3503,7 +3513,8 @@ namespace pfndio
             }
 
             // DI polling is paused during the write so a timer tick cannot interleave another
-            // command on the same socket.
+            // command on the same socket. A write that stops early resumes it as it was.
+            bool di_start = Get_DI_Start;
             switch (devtype)
             {
                 case "PFN-2042":
@@ -3527,6 +3538,7 @@ namespace pfndio
 
             if (!CheckHexData(test_DO_TB.Text, true))
             {
+                Get_DI_Start = di_start;
                 return;
             }
 
@@ -3535,6 +3547,7 @@ namespace pfndio
 
             if (!GetHexData(test_DO_TB.Text, ref test_do_data, do_data_len, true))
             {
+                Get_DI_Start = di_start;
                 return;
             }
 
@@ -3548,6 +3561,7 @@ namespace pfndio
             if (!cmd_send_recv(0xA007, 0, buffer, ref recv_buf, ref recv_buf_len))
             {
                 MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Get_DI_Start = di_start;
                 return;
             }
 
@@ -3580,6 +3594,7 @@ namespace pfndio
             }
             else
             {
+                Get_DI_Start = di_start;
                 string s = Encoding.Default.GetString(recv_buf);
 
                 if (s.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
