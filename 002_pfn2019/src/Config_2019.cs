@@ -503,6 +503,7 @@ namespace pfn2019
             {
                 if (IsIPConnectable(IPaddr, port, 1.0))
                 {
+                    if (dev_sock != null) dev_sock.Close();
                     dev_sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     dev_sock.Connect(new IPEndPoint(IPAddress.Parse(IPaddr), port));
                     dev_sock.SendTimeout = 3000;
